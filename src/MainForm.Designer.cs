@@ -9,6 +9,9 @@ namespace ZennoTro
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // Mono's NotifyIcon(IContainer) leaves the icon out of components; its finalizer
+                // would then touch the display while the program exits.
+                trayIcon.Dispose();
             }
             base.Dispose(disposing);
         }

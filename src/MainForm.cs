@@ -449,7 +449,7 @@ namespace ZennoTro
         {
             ShowAbout();
             // The version comes from the assembly that defines this form's type.
-            lblStatusDetail.Text = Resources.ApplicationVersion + GetThisVersion()?.ToString();
+            lblStatusDetail.Text = string.Format(Resources.ApplicationVersion, GetThisVersion());
         }
 
         private Version GetThisVersion()
