@@ -2,42 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 using ZennoTro;
 using ZennoTro.Logic;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ZennoTro.Tests
 {
-    /// <summary>
-    /// The main window over a real Settings and DeviceManager, joined as Program.Main joins them,
-    /// with the settings under a key of their own that is removed afterwards.
-    /// </summary>
-    public class MainFormTests : IDisposable
+    public class MainFormTests : ProgramTest
     {
-        internal const string Key = @"SOFTWARE\ZENNOTRO.Tests";
-
-        internal static MainForm Start()
-        {
-            var settings = new Settings(new RegistrySettingsEditor(Key));
-            return new MainForm(Manager(settings), settings);
-        }
-
-        internal static DeviceManager Manager(ISettings settings, IStarter starter = null)
-        {
-            return new DeviceManager(new USBSerialSearcher(new RegistrySearcher(false)), new DeviceListenerFactory(),
-                settings, starter ?? new Starter(), new ComBlacklist(new RegistrySearcher(true)));
-        }
-
-        internal static Settings Stored()
-        {
-            var settings = new Settings(new RegistrySettingsEditor(Key));
-            settings.Read();
-            return settings;
-        }
-
         internal static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -46,12 +18,6 @@ namespace ZennoTro.Tests
         internal static ToolStripItem Item(Form form, string name)
         {
             return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == name);
-        }
-
-        public void Dispose()
-        {
-            Logger.ClearAllEventHandlers();
-            Registry.CurrentUser.DeleteSubKeyTree(Key, false);
         }
 
         [Fact]
@@ -63,6 +29,25 @@ namespace ZennoTro.Tests
 
                 Assert.True(Find<Panel>(form, "pnlStatus").Visible);
                 Assert.Equal("All mixer interfaces offline", Find<Label>(form, "lblStatusHeader").Text);
+            }
+        }
+
+        [Fact]
+        public void StatusListsEachInterfaceWithItsClosedContacts()
+        {
+            using (var first = new Emulator("123456"))
+            using (var form = Start())
+            {
+                form.Show();
+                var detail = Find<Label>(form, "lblStatusDetail");
+                Assert.True(WaitFor(() => detail.Text == "ZENNOTRO 123456 (123456)" + Environment.NewLine));
+
+                first.Send(5);
+                Assert.True(WaitFor(() => detail.Text == "ZENNOTRO 123456: Tip/Ring, Ring/Sleeve (123456)" + Environment.NewLine));
+
+                // The next scan, at most 5 s later, finds an interface plugged in meanwhile.
+                using (new Emulator("654321"))
+                    Assert.True(WaitFor(() => detail.Text.EndsWith("(123456)" + Environment.NewLine + "ZENNOTRO 654321 (654321)" + Environment.NewLine)));
             }
         }
 
