@@ -101,12 +101,12 @@ def main():
                 if any(line.strip(b"\r") == b" " for line in lines):
                     os.write(master, f"/GEN/START\r\n/GEN/ID/1/{device_id}\r\n".encode())
             if sys.stdin in ready:
-                line = sys.stdin.readline()
-                if not line:
+                typed = os.read(sys.stdin.fileno(), 256)
+                if not typed:
                     break
-                state = line.strip()
-                if len(state) == 1 and state in "01234567":
-                    os.write(master, f"/TRS/1/{state}\r\n".encode())
+                for state in typed.decode().split():
+                    if len(state) == 1 and state in "01234567":
+                        os.write(master, f"/TRS/1/{state}\r\n".encode())
     except (KeyboardInterrupt, SystemExit):
         pass
     finally:
