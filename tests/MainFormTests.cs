@@ -10,16 +10,6 @@ namespace ZennoTro.Tests
 {
     public class MainFormTests : ProgramTest
     {
-        internal static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        internal static ToolStripItem Item(Form form, string name)
-        {
-            return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == name);
-        }
-
         [Fact]
         public void StartShowsTheStatusPanel()
         {

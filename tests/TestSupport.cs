@@ -39,6 +39,16 @@ namespace ZennoTro.Tests
             return settings;
         }
 
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        internal static ToolStripItem Item(Form form, string name)
+        {
+            return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == name);
+        }
+
         /// <summary>
         /// Handles the window's messages until the condition holds or ten seconds pass.
         /// </summary>
