@@ -84,7 +84,9 @@ def main():
     write_values(key, {"FriendlyName": f"USB-SERIAL CH340 ({port})", "Service": SERVICE,
                        "HardwareID": [f"USB\\{HARDWARE}&REV_0264", f"USB\\{HARDWARE}"]})
     write_values(os.path.join(key, "device parameters"), {"PortName": port})
-    update_present(f"USB\\{HARDWARE.lower()}\\{instance}", True)
+    # The form USBSerialSearcher.Unroot builds from the key names the scan reads back.
+    listed = f"USB\\{HARDWARE.lower()}\\{instance}"
+    update_present(listed, True)
 
     def stop(*_):
         raise SystemExit
@@ -110,7 +112,7 @@ def main():
     except (KeyboardInterrupt, SystemExit):
         pass
     finally:
-        update_present(f"USB\\{HARDWARE.lower()}\\{instance}", False)
+        update_present(listed, False)
         shutil.rmtree(key, ignore_errors=True)
         for folder in made:
             try:

@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -26,10 +29,10 @@ namespace ZennoTro.Tests
             return new MainForm(Manager(settings), settings);
         }
 
-        internal static DeviceManager Manager(ISettings settings, IStarter starter = null)
+        internal static DeviceManager Manager(ISettings settings)
         {
             return new DeviceManager(new USBSerialSearcher(new RegistrySearcher(false)), new DeviceListenerFactory(),
-                settings, starter ?? new Starter(), new ComBlacklist(new RegistrySearcher(true)));
+                settings, new Starter(), new ComBlacklist(new RegistrySearcher(true)));
         }
 
         internal static Settings Stored()
@@ -47,6 +50,28 @@ namespace ZennoTro.Tests
         internal static ToolStripItem Item(Form form, string name)
         {
             return form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Name == name);
+        }
+
+        /// <summary>
+        /// Answers each GET under the prefix with the body that respond gives for its path, until
+        /// the listener is closed.
+        /// </summary>
+        internal static HttpListener Serve(string prefix, Func<string, string> respond)
+        {
+            var server = new HttpListener();
+            server.Prefixes.Add(prefix);
+            server.Start();
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    var context = server.GetContext();
+                    var body = Encoding.UTF8.GetBytes(respond(context.Request.Url.AbsolutePath));
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            return server;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using ZennoTro.Logic;
@@ -51,6 +50,13 @@ namespace ZennoTro.Tests
             }
         }
 
+        private static void Change(DeviceManager manager, Device device, States state)
+        {
+            device.PreviousState = device.State;
+            device.State = state;
+            manager.WhenDeviceStateChanged(device);
+        }
+
         private static Settings Configured(DeviceSettings device)
         {
             var settings = new Settings(new RegistrySettingsEditor(Key));
@@ -88,24 +94,22 @@ namespace ZennoTro.Tests
                 player.Show();
                 var manager = Manager(Configured(new DeviceSettings { StartApp = "spotify", TriggerOnRingSleeveHigh = true, TriggerOnTipRingLow = true }));
                 var device = new Device { UniqueID = "123456" };
-                int Change(States state)
+                int Fired(States state)
                 {
-                    device.PreviousState = device.State;
-                    device.State = state;
-                    manager.WhenDeviceStateChanged(device);
+                    Change(manager, device, state);
                     return posted.Lines.Length;
                 }
 
-                Assert.Equal(1, Change(States.RS));
-                Assert.Equal(1, Change(States.RS));
+                Assert.Equal(1, Fired(States.RS));
+                Assert.Equal(1, Fired(States.RS));
                 // Ring/Sleeve opens and Tip/Sleeve closes: neither edge is enabled.
-                Assert.Equal(1, Change(States.TS));
-                Assert.Equal(1, Change(States.TS | States.TR));
+                Assert.Equal(1, Fired(States.TS));
+                Assert.Equal(1, Fired(States.TS | States.TR));
                 // Ring/Sleeve closes while Tip/Ring opens: two enabled edges, one trigger.
-                Assert.Equal(2, Change(States.RS));
-                Assert.Equal(2, Change(States.TR));
+                Assert.Equal(2, Fired(States.RS));
+                Assert.Equal(2, Fired(States.TR));
                 // A LOW trigger fires when its contact opens.
-                Assert.Equal(3, Change(States.None));
+                Assert.Equal(3, Fired(States.None));
             }
         }
 
@@ -116,18 +120,11 @@ namespace ZennoTro.Tests
             free.Start();
             var url = $"http://127.0.0.1:{((IPEndPoint)free.LocalEndpoint).Port}/";
             free.Stop();
-            var server = new HttpListener();
-            server.Prefixes.Add(url);
-            server.Start();
             var paths = new BlockingCollection<string>();
-            Task.Run(() =>
+            var server = Serve(url, path =>
             {
-                while (true)
-                {
-                    var context = server.GetContext();
-                    paths.Add(context.Request.Url.AbsolutePath);
-                    context.Response.Close();
-                }
+                paths.Add(path);
+                return "";
             });
 
             var manager = Manager(Configured(new DeviceSettings
@@ -136,18 +133,16 @@ namespace ZennoTro.Tests
                 HttpTrueUrl = url + "on", HttpFalseUrl = url + "off"
             }));
             var device = new Device { UniqueID = "123456" };
-            string Change(States state)
+            string Called(States state)
             {
-                device.PreviousState = device.State;
-                device.State = state;
-                manager.WhenDeviceStateChanged(device);
+                Change(manager, device, state);
                 return paths.TryTake(out var path, 1000) ? path : null;
             }
 
-            Assert.Equal("/on", Change(States.RS));
-            Assert.Null(Change(States.RS | States.TS));
-            Assert.Null(Change(States.TS));
-            Assert.Equal("/off", Change(States.None));
+            Assert.Equal("/on", Called(States.RS));
+            Assert.Null(Called(States.RS | States.TS));
+            Assert.Null(Called(States.TS));
+            Assert.Equal("/off", Called(States.None));
             server.Close();
         }
 

@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using ZennoTro.Logic;
@@ -17,33 +14,12 @@ namespace ZennoTro.Tests
                 $"<version><number>{v.Number}</number><url>http://example.test/{v.Number}.zip</url><public>{(v.Public ? "true" : "false")}</public></version>")) + "</versions>";
         }
 
-        /// <summary>
-        /// Serves the versions file at UpdateChecker.CHECK_URL, whose host this machine's hosts file
-        /// points at 127.0.0.1.
-        /// </summary>
-        private static HttpListener Serve(Func<string> versions)
-        {
-            var server = new HttpListener();
-            server.Prefixes.Add(UpdateChecker.CHECK_URL.Substring(0, UpdateChecker.CHECK_URL.LastIndexOf('/') + 1));
-            server.Start();
-            Task.Run(() =>
-            {
-                while (true)
-                {
-                    var context = server.GetContext();
-                    var body = Encoding.UTF8.GetBytes(versions());
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                }
-            });
-            return server;
-        }
-
         [Fact]
         public void CheckForUpdatesGivesEachOfItsThreeAnswers()
         {
             string versions = null;
-            var server = Serve(() => versions);
+            // This machine's hosts file points the host of CHECK_URL at 127.0.0.1.
+            var server = Serve(UpdateChecker.CHECK_URL.Substring(0, UpdateChecker.CHECK_URL.LastIndexOf('/') + 1), path => versions);
             using (var form = Start())
             {
                 form.Show();
