@@ -332,7 +332,9 @@ namespace ZennoTro
 
             foreach (var device in _deviceManager.Devices)
             {
-                var settings = _settings.DeviceSettings.SingleOrDefault(dev => dev.ID == device.UniqueID);
+                DeviceSettings settings;
+                lock (_settings.DeviceSettings)
+                    settings = _settings.DeviceSettings.SingleOrDefault(dev => dev.ID == device.UniqueID);
 
                 string status = String.Join(", ", new[] {
                     device.State.HasFlag(States.TR) ? Resources.TipRing : null,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -123,10 +124,12 @@ namespace ZennoTro.Tests
             write(fd, bytes, (IntPtr)bytes.Length);
         }
 
-        [Fact]
-        public void ListenerJoinsALineThatArrivesInTwoPieces()
+        /// <summary>
+        /// A raw pseudo-terminal (O_RDWR | O_NOCTTY) whose master end plays the interface; gives the
+        /// master and the port's name.
+        /// </summary>
+        private static (int Master, string Port) Interface()
         {
-            // A raw pseudo-terminal (O_RDWR | O_NOCTTY) whose master end plays the interface.
             var master = posix_openpt(2 | 0x100);
             grantpt(master);
             unlockpt(master);
@@ -134,14 +137,49 @@ namespace ZennoTro.Tests
             tcgetattr(master, termios);
             cfmakeraw(termios);
             tcsetattr(master, 0, termios);
+            return (master, Marshal.PtrToStringAnsi(ptsname(master)));
+        }
 
-            var states = new List<States>();
-            var listener = new DeviceListener(Marshal.PtrToStringAnsi(ptsname(master)), d => states.Add(d.State), new ZennoTroLineProcessor());
+        /// <summary>
+        /// Starts the probe, waits for its line and gives the reply in the pieces given, 100 ms apart.
+        /// </summary>
+        private static Task<Device> Probe(DeviceListener listener, int master, params string[] reply)
+        {
             var probe = Task.Run(() => listener.GetDevice());
             var received = new byte[16];
             read(master, received, (IntPtr)received.Length);
-            Write(master, "/GEN/START\r\n/GEN/ID/1/123456\r\n");
-            Assert.Equal("123456", probe.Result.UniqueID);
+            foreach (var piece in reply)
+            {
+                Write(master, piece);
+                Thread.Sleep(100);
+            }
+            return probe;
+        }
+
+        [Fact]
+        public void ProbeReadsAReplyInPiecesAndReleasesAPortThatGivesNoID()
+        {
+            var (master, port) = Interface();
+            var listener = new DeviceListener(port, d => { }, new ZennoTroLineProcessor());
+            Assert.Equal("123456", Probe(listener, master, "/GEN/START\r\n/GEN/ID/1/12", "3456\r\n").Result.UniqueID);
+            listener.Stop();
+            close(master);
+
+            (master, port) = Interface();
+            listener = new DeviceListener(port, d => { }, new ZennoTroLineProcessor());
+            Assert.Null(Probe(listener, master, "/GEN/START\r\n").Result);
+            // The port is free again: no other handle holds it.
+            new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            close(master);
+        }
+
+        [Fact]
+        public void ListenerJoinsALineThatArrivesInTwoPieces()
+        {
+            var (master, port) = Interface();
+            var states = new List<States>();
+            var listener = new DeviceListener(port, d => states.Add(d.State), new ZennoTroLineProcessor());
+            Assert.Equal("123456", Probe(listener, master, "/GEN/START\r\n/GEN/ID/1/123456\r\n").Result.UniqueID);
 
             Write(master, "/TRS/1");
             Thread.Sleep(300);

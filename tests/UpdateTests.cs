@@ -17,6 +17,8 @@ namespace ZennoTro.Tests
         [Fact]
         public void CheckForUpdatesGivesEachOfItsThreeAnswers()
         {
+            // The versions file comes over HTTPS, from a server whose certificate this machine trusts.
+            Assert.StartsWith("https://", UpdateChecker.CHECK_URL);
             string versions = null;
             // This machine's hosts file points the host of CHECK_URL at 127.0.0.1.
             var server = Serve(UpdateChecker.CHECK_URL.Substring(0, UpdateChecker.CHECK_URL.LastIndexOf('/') + 1), path => versions);

@@ -81,9 +81,9 @@ namespace ZennoTro.Logic
                     }
                     else
                     {
-                        // Only an invalid last piece is kept, since it may be a line cut
-                        // mid-transfer; invalid earlier pieces are dropped.
-                        if (i == lines.Length - 1)
+                        // Only an invalid last piece that no line end follows is kept, since it
+                        // may be a line cut mid-transfer; other invalid pieces are dropped.
+                        if (i == lines.Length - 1 && data.EndsWith(lines[i]))
                         {
                             _waitingBuffer = lines[i];
                         }
@@ -128,6 +128,13 @@ namespace ZennoTro.Logic
                     if (_serialPort.BytesToRead > 0)
                     {
                         ProcessInput();
+                        // A reply that arrives in pieces is read on until its ID line is complete
+                        // or another 1500 ms have passed.
+                        for (int total = 1500; Device.UniqueID == null && total > 0; total -= 10)
+                        {
+                            Thread.Sleep(10);
+                            ProcessInput();
+                        }
 
                         if (Device.UniqueID != null)
                         {
@@ -137,13 +144,10 @@ namespace ZennoTro.Logic
                             return Device;
                         }
                     }
-                    else
-                    {
-                        // Silent ports are closed and disposed; a reply without an ID leaves the
-                        // port open but unused.
-                        _serialPort.Close();
-                        _serialPort.Dispose();
-                    }
+
+                    // Silent ports and ports whose reply holds no ID are closed and disposed.
+                    _serialPort.Close();
+                    _serialPort.Dispose();
 
                 }
                 catch (Exception ex)

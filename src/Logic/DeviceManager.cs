@@ -70,13 +70,15 @@ namespace ZennoTro.Logic
             if (newDevicesNotRegistered.Any())
             {
                 // New devices start with the "spotify" app and no triggers enabled, so nothing
-                // fires until configured.
-                _settings.DeviceSettings.AddRange(newDevicesNotRegistered.Select(ud => new DeviceSettings
-                {
-                    ID = ud.UniqueID,
-                    FriendlyName = "ZENNOTRO " + ud.UniqueID,
-                    StartApp = "spotify"
-                }));
+                // fires until configured. The lock keeps the serial thread's lookups out while the
+                // list grows.
+                lock (_settings.DeviceSettings)
+                    _settings.DeviceSettings.AddRange(newDevicesNotRegistered.Select(ud => new DeviceSettings
+                    {
+                        ID = ud.UniqueID,
+                        FriendlyName = "ZENNOTRO " + ud.UniqueID,
+                        StartApp = "spotify"
+                    }));
                 _settings.Save();
             }
         }
@@ -138,7 +140,9 @@ namespace ZennoTro.Logic
         /// </summary>
         public void WhenDeviceStateChanged(Device device)
         {
-            var ds = _settings.DeviceSettings.SingleOrDefault(s => s.ID == device.UniqueID);
+            DeviceSettings ds;
+            lock (_settings.DeviceSettings)
+                ds = _settings.DeviceSettings.SingleOrDefault(s => s.ID == device.UniqueID);
 
             if (ds != null)
             {

@@ -36,7 +36,7 @@ namespace ZennoTro.Logic
         public string[] GetValues(string key, string value)
         {
             // A value that is not a string array comes back as null, not as the empty default.
-            return Get(key, Array.Empty<string>(), (x) => x.GetValue(value, RegistryValueKind.MultiString) as string[]);
+            return Get(key, Array.Empty<string>(), (x) => x.GetValue(value, Array.Empty<string>()) as string[]);
         }
 
         /// <summary>

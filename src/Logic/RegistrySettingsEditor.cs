@@ -83,6 +83,9 @@ namespace ZennoTro.Logic
                 ret.Add(n, subRoot.GetValue(n));
             }
 
+            if (subRoot != _rootKey)
+                subRoot.Close();
+
             return ret;
         }
 
@@ -111,6 +114,7 @@ namespace ZennoTro.Logic
                     root.SetValue(key, dictionary[key], RegistryValueKind.String);
                 }
             }
+            root.Close();
         }
     }
 }

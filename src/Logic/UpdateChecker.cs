@@ -8,7 +8,7 @@ namespace ZennoTro.Logic
 {
     public class UpdateChecker
     {
-        public const string CHECK_URL = "http://www.product-updates.example/software/versions.xml";
+        public const string CHECK_URL = "https://www.product-updates.example/software/versions.xml";
 
         private readonly Version _currentVersion;
 

@@ -36,12 +36,13 @@ namespace ZennoTro.Logic
 
         private static bool IsValidIDLine(string input)
         {
-            // Example: "/GEN/ID" plus three characters plus six hex digits is 16 long; only the
-            // six characters after index 10 must parse as hex.
+            // Example: "/GEN/ID" plus three characters plus six hex digits is 16 long; the
+            // version at index 8 must be a decimal digit and the six characters from index 10
+            // must parse as hex.
             var isValid = input.Length == 16;
             if (isValid)
             {
-                isValid = int.TryParse(input.Substring(10), NumberStyles.HexNumber, null, out _);
+                isValid = input[8] >= '0' && input[8] <= '9' && int.TryParse(input.Substring(10), NumberStyles.HexNumber, null, out _);
             }
 
             return isValid;
@@ -83,8 +84,7 @@ namespace ZennoTro.Logic
             }
             else if (line.StartsWith("/GEN/ID"))
             {
-                // Index 8 must be a decimal digit, or Convert throws even though the line passed
-                // validation.
+                // Index 8 is a decimal digit, as IsValidLine checks.
                 device.Version = Convert.ToInt32(line[8].ToString());
                 device.UniqueID = line.Substring(10, 6);
             }
