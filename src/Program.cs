@@ -20,10 +20,10 @@ namespace ZennoTro
             var deviceListenerFactory = new DeviceListenerFactory();
             var starter = new Starter();
             var comBlacklist = new ComBlacklist(new RegistrySearcher(true));
-            var empty = new DeviceManager(searcher, deviceListenerFactory, settings, starter, comBlacklist);
+            var deviceManager = new DeviceManager(searcher, deviceListenerFactory, settings, starter, comBlacklist);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm(empty, settings));
+            Application.Run(new MainForm(deviceManager, settings));
         }
 
         /// <summary>
