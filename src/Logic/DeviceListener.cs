@@ -150,9 +150,9 @@ namespace ZennoTro.Logic
                     _serialPort.Dispose();
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    var error = ex.Message;
+                    // A port that cannot be opened or read gives no device.
                 }
             }
             return null;

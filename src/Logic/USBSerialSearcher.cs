@@ -50,11 +50,10 @@ namespace ZennoTro.Logic
         /// Visits the key and two levels below it, such as bus, device and instance; only keys with
         /// a FriendlyName whose service lists them as present are returned.
         /// </summary>
-        internal RegistryUSBDevice[] GetRegistryUSBDevices(string rootKey, string parentKey, int depth)
+        internal RegistryUSBDevice[] GetRegistryUSBDevices(string rootKey, string key, int depth)
         {
             var ret = new List<RegistryUSBDevice>();
 
-            string key = parentKey;
             var hasFriendlyName = _registrySearcher.GetValueNames(key).Any(n => n == "FriendlyName");
             if (hasFriendlyName)
             {
