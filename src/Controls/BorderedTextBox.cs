@@ -159,9 +159,7 @@ namespace ZennoTro.Controls
             // 
             // innerTextBox
             // 
-            this.innerTextBox.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
-            | AnchorStyles.Left)
-            | AnchorStyles.Right)));
+            this.innerTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.innerTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.innerTextBox.Location = new System.Drawing.Point(4, 2);
             this.innerTextBox.Name = "innerTextBox";
@@ -179,7 +177,7 @@ namespace ZennoTro.Controls
             // 
             // innerPanel
             // 
-            this.innerPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(0)))));
+            this.innerPanel.BackColor = System.Drawing.Color.FromArgb(0, 192, 0);
             this.innerPanel.Controls.Add(this.innerTextBox);
             this.innerPanel.Location = new System.Drawing.Point(1, 1);
             this.innerPanel.Name = "innerPanel";
@@ -191,7 +189,7 @@ namespace ZennoTro.Controls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+            this.BackColor = System.Drawing.Color.FromArgb(192, 0, 192);
             this.Controls.Add(this.outerPanel);
             this.Name = "BorderedTextBox";
             this.Size = new System.Drawing.Size(144, 26);

@@ -88,7 +88,7 @@ namespace ZennoTro.Logic
             {
                 // Every version element needs number, url and public; a missing one rejects the
                 // whole file.
-                XmlElement numberElement = (node["number"]) ?? throw new ArgumentException("Element 'number' has no value", "xmlString");
+                XmlElement numberElement = node["number"] ?? throw new ArgumentException("Element 'number' has no value", "xmlString");
                 XmlElement urlElement = node["url"] ?? throw new ArgumentException("Element 'url' has no value", "xmlString");
                 XmlElement publicElement = node["public"] ?? throw new ArgumentException("Element 'public' has no value", "xmlString");
                 var elem = new DownloadVersion()
