@@ -253,7 +253,10 @@ namespace ZennoTro
             var device = _settings.DeviceSettings.SingleOrDefault(cs => cs.ID == id);
             if (device != null)
             {
-                _settings.DeviceSettings.Remove(device);
+                // The lock keeps the serial thread's lookups out while the list shrinks, as
+                // DeviceManager does while it grows.
+                lock (_settings.DeviceSettings)
+                    _settings.DeviceSettings.Remove(device);
                 _settings.Save();
                 PopulateGrid();
             }
